@@ -2,7 +2,6 @@ namespace GarbeRel {
     using System;
     using System.Windows.Forms;
     using System.Drawing;
-    using Color = Autodesk.AutoCAD.Colors.Color;
 
     public partial class ColorsForm : Form {
 
@@ -139,9 +138,9 @@ namespace GarbeRel {
                     cbo.SelectedItem = col.ToString();
                 } else {
                     if (!cbo.Items.Contains(newCol.ToString())) {
-                        // Count - 2 places the new entry one slot above the entry just before
-                        // "Autres couleurs...", so "Autres couleurs..." stays last.
-                        cbo.Items.Insert(cbo.Items.Count - 2, newCol.ToString());
+                        // Count - 1 places the new entry just before "Autres couleurs...", as
+                        // InitializeComboBox does, so "Autres couleurs..." stays last.
+                        cbo.Items.Insert(cbo.Items.Count - 1, newCol.ToString());
                     }
                     cbo.SelectedItem = newCol.ToString();
                     col = newCol;
