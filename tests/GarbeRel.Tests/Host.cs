@@ -81,6 +81,13 @@ namespace GarbeRel.Tests
     {
         public const string LayLockKey = @"Software\FenraVan\LanlaVan\LayLockSelect";
 
+        /// <summary>The LayLockSelect value that the plug-in saves, null where it is missing.</summary>
+        public static object LayLockValue
+        {
+            get { using (RegistryKey key = Registry.CurrentUser.OpenSubKey(LayLockKey)) return key?.GetValue("Value"); }
+            set { using (RegistryKey key = Registry.CurrentUser.CreateSubKey(LayLockKey)) key.SetValue("Value", value); }
+        }
+
         public static dynamic Preferences => ((dynamic)Autodesk.AutoCAD.ApplicationServices.Application.AcadApplication).Preferences;
 
         /// <summary>Runs action with the given console input and returns what it printed.</summary>

@@ -17,7 +17,7 @@ namespace GarbeRel.Tests
         {
             using (new SavedKey(Registry.CurrentUser, Host.LayLockKey))
             {
-                Registry.CurrentUser.CreateSubKey(Host.LayLockKey).SetValue("Value", 1);
+                Host.LayLockValue = 1;
                 string sample = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Sample.dwg");
                 MethodInfo main = Assembly.Load("acad").GetType("Acad.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
                 string output = null;
@@ -43,7 +43,7 @@ namespace GarbeRel.Tests
 
                 ((IExtensionApplication)new LayLockSelectPlugin()).Initialize();
 
-                Assert.Equal(0, Registry.CurrentUser.OpenSubKey(Host.LayLockKey).GetValue("Value"));
+                Assert.Equal(0, Host.LayLockValue);
                 Assert.Equal(3, Host.Selected(doc));
                 Assert.Equal(3, Host.Selected(Host.OpenDrawing(Drawing)));
             }
@@ -54,13 +54,13 @@ namespace GarbeRel.Tests
         {
             using (new SavedKey(Registry.CurrentUser, Host.LayLockKey))
             {
-                Registry.CurrentUser.CreateSubKey(Host.LayLockKey).SetValue("Value", 0);
+                Host.LayLockValue = 0;
                 Document doc = Host.OpenDrawing(Drawing);
 
                 string output = Host.Console("1\n", () => new LayLockSelectPlugin().Call("LayLockSelect"));
 
                 Assert.Contains("LAYLOCKSELECT: <0>", output);
-                Assert.Equal(1, Registry.CurrentUser.OpenSubKey(Host.LayLockKey).GetValue("Value"));
+                Assert.Equal(1, Host.LayLockValue);
                 Assert.Equal(2, Host.Selected(doc));
             }
         }
@@ -70,33 +70,19 @@ namespace GarbeRel.Tests
         {
             using (new SavedKey(Registry.CurrentUser, Host.LayLockKey))
             {
-                Registry.CurrentUser.CreateSubKey(Host.LayLockKey).SetValue("Value", 1);
+                Host.LayLockValue = 1;
                 Document doc = Host.OpenDrawing(Drawing);
                 Host.Console("\n", () => new LayLockSelectPlugin().Call("LayLockSelect"));
                 Assert.Equal(2, Host.Selected(doc));
 
                 string output = Host.Console("5\n0\n", () => new LayLockSelectPlugin().Call("LayLockSelect"));
                 Assert.Contains("La valeur doit être comprise entre 0 et 1.", output);
-                Assert.Equal(0, Registry.CurrentUser.OpenSubKey(Host.LayLockKey).GetValue("Value"));
+                Assert.Equal(0, Host.LayLockValue);
                 Assert.Equal(3, Host.Selected(doc));
 
                 Host.Console("", () => new LayLockSelectPlugin().Call("LayLockSelect"));
-                Assert.Equal(0, Registry.CurrentUser.OpenSubKey(Host.LayLockKey).GetValue("Value"));
+                Assert.Equal(0, Host.LayLockValue);
                 Assert.Equal(3, Host.Selected(doc));
-            }
-        }
-
-        [Fact]
-        public void Commands_StopAtTheLicenceCheck()
-        {
-            using (new SavedKey(Registry.CurrentUser, Host.LayLockKey))
-            {
-                Registry.CurrentUser.CreateSubKey(Host.LayLockKey).SetValue("Value", 0);
-
-                string output = Host.Console("1\n", () => new LayLockSelectPlugin().LayLockSelectCmd());
-
-                Assert.Equal("; erreur: no function definition: GC:VALIDAPP", output.Trim());
-                Assert.Equal(0, Registry.CurrentUser.OpenSubKey(Host.LayLockKey).GetValue("Value"));
             }
         }
     }

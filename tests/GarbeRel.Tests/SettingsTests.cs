@@ -17,7 +17,7 @@ namespace GarbeRel.Tests
         {
             using (new SavedKey(Registry.CurrentUser, Host.LayLockKey))
             {
-                Registry.CurrentUser.CreateSubKey(Host.LayLockKey).SetValue("Value", 0);
+                Host.LayLockValue = 0;
                 Document doc = Host.OpenDrawing("LAYER;0;0", "LAYER;Murs;1", "ENTITY;Murs", "ENTITY;0");
 
                 Ui.Run(() => Application.ShowModalDialog(new CnSettingsDlg()), dialog =>
@@ -25,10 +25,10 @@ namespace GarbeRel.Tests
                     var check = dialog.Find<CheckBox>("chkLayLock");
                     Assert.False(check.Checked);
                     check.Checked = true;
-                    Assert.Equal(1, Registry.CurrentUser.OpenSubKey(Host.LayLockKey).GetValue("Value"));
+                    Assert.Equal(1, Host.LayLockValue);
                     Assert.Equal(1, Host.Selected(doc));
                     check.Checked = false;
-                    Assert.Equal(0, Registry.CurrentUser.OpenSubKey(Host.LayLockKey).GetValue("Value"));
+                    Assert.Equal(0, Host.LayLockValue);
                     Assert.Equal(2, Host.Selected(doc));
                     dialog.Press("Fermer");
                 });
@@ -41,7 +41,7 @@ namespace GarbeRel.Tests
             using (new SavedKey(Registry.CurrentUser, Host.LayLockKey))
             using (new SavedKey(Registry.CurrentUser, @"Software\FenraVan\LanlaVan\DarkLight"))
             {
-                Registry.CurrentUser.CreateSubKey(Host.LayLockKey).SetValue("Value", 0);
+                Host.LayLockValue = 0;
                 string output = null;
                 Ui.Run(() => output = Host.Console("", () => Application.ShowModalDialog(new CnSettingsDlg())),
                     dialog =>
