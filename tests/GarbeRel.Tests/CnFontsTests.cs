@@ -19,7 +19,8 @@ namespace GarbeRel.Tests
 
         public CnFontsTests()
         {
-            Registry.CurrentUser.CreateSubKey(ShellFoldersKey).SetValue("Fonts", "/win/fonts");
+            using (RegistryKey shellFolders = Registry.CurrentUser.CreateSubKey(ShellFoldersKey))
+                shellFolders.SetValue("Fonts", "/win/fonts");
             using (RegistryKey fonts = Registry.LocalMachine.CreateSubKey(TrueTypeKey))
             {
                 fonts.SetValue("arial narrow (TrueType)", "ARIALN.TTF");

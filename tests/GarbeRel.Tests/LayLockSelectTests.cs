@@ -72,7 +72,7 @@ namespace GarbeRel.Tests
             {
                 Host.LayLockValue = 1;
                 Document doc = Host.OpenDrawing(Drawing);
-                Host.Console("\n", () => new LayLockSelectPlugin().Call("LayLockSelect"));
+                ((IExtensionApplication)new LayLockSelectPlugin()).Initialize();
                 Assert.Equal(2, Host.Selected(doc));
 
                 string output = Host.Console("5\n0\n", () => new LayLockSelectPlugin().Call("LayLockSelect"));
