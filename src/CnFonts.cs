@@ -97,18 +97,20 @@ namespace GarbeRel
                             {
                                 var tstr = (TextStyleTableRecord)tst["Cn_BLOCS_ELE"].GetObject(OpenMode.ForRead);
 
-                                // Shape-font styles are matched by file name and TrueType styles
-                                // by typeface. If the value is not a key, the default below is
-                                // selected instead.
-                                string name2Set = tstr.FileName.EndsWith(".shx") ? tstr.FileName : tstr.Font.TypeFace;
+                                // Shape-font styles are matched by file name, whatever its case or
+                                // folder, and TrueType styles by typeface. If the value is not a
+                                // key, the default below, the key of isocpeur.shx, is selected
+                                // instead.
+                                string name2Set = tstr.FileName.EndsWith(".shx", StringComparison.OrdinalIgnoreCase) ? Path.GetFileName(tstr.FileName) : tstr.Font.TypeFace;
+                                name2Set = _fonts.Keys.FirstOrDefault(k => string.Equals(k, name2Set, StringComparison.OrdinalIgnoreCase)) ?? name2Set;
 
                                 if (cbx.Items.Contains(name2Set))
                                     cbx.SelectedItem = name2Set;
                                 else
-                                    cbx.SelectedItem = "ISOCPEUR";
+                                    cbx.SelectedItem = "Isocpeur.shx";
                             }
                             else
-                                cbx.SelectedItem = "ISOCPEUR";
+                                cbx.SelectedItem = "Isocpeur.shx";
                         }
                         else
                         {// si la police n'existe pas au moment de l'ouverture de la boite de dialogue
@@ -119,7 +121,8 @@ namespace GarbeRel
                             if (tst.Has(cnStyle))
                             {
                                 var tstr = (TextStyleTableRecord)tst[cnStyle].GetObject(OpenMode.ForRead);
-                                string name2Set = tstr.FileName.EndsWith(".shx") ? tstr.FileName : tstr.Font.TypeFace;
+                                string name2Set = tstr.FileName.EndsWith(".shx", StringComparison.OrdinalIgnoreCase) ? Path.GetFileName(tstr.FileName) : tstr.Font.TypeFace;
+                                name2Set = _fonts.Keys.FirstOrDefault(k => string.Equals(k, name2Set, StringComparison.OrdinalIgnoreCase)) ?? name2Set;
 
                                 if (cbx.Items.Contains(name2Set))
                                     cbx.SelectedItem = name2Set;
@@ -206,6 +209,7 @@ namespace GarbeRel
             // This per-user folder is used as the directory for every TrueType file listed under
             // the machine key below.
             sPath = (string)rk.GetValue("Fonts");// gets font path for current user
+            rk.Close();
 
 
             // Get all the True Type fonts for every user on this machine
@@ -224,6 +228,7 @@ namespace GarbeRel
                 if (!fonts.ContainsKey(fontKey + ".shx"))// we add shx to avoid conflict (ISOCPEUR or Arial Narrow for instance)
                     fonts.Add(fontKey, string.Format("{0}\\{1}", sPath, rk.GetValue(fileName)));
             }
+            rk.Close();
 
             return fonts;
         }

@@ -26,6 +26,7 @@ namespace GarbeRel
                 // Setting Checked here raises CheckedChanged, which writes the same value back and
                 // calls Activate again before the dialog is shown.
                 chkLayLock.Checked = (int)key.GetValue("Value") == 1;
+                key.Close();
             }
         }
 
@@ -60,7 +61,8 @@ namespace GarbeRel
         private void CnQnew()
         {
             // The form is hidden while the file picker is open so the two dialogs do not stack,
-            // and shown again whatever the user chose.
+            // and shown again, if it was shown, whatever the user chose.
+            bool wasVisible = Visible;
             Visible = false;
 
             // Permet à l'utilisateur de choisir le fichier de gabarit de RAPNOUV.
@@ -80,7 +82,7 @@ namespace GarbeRel
                 pref.Set("QNewTemplateFile", oDlg.FileName);
             }
 
-            Visible = true;
+            Visible = wasVisible;
         }
 
         [CommandMethod("CnFont")]

@@ -204,6 +204,7 @@ namespace GarbeRel
                 _dxh = Convert.ToUInt32(keyDnL.GetValue("DarkXhair", 0xffffff));
                 _lbg = Convert.ToUInt32(keyDnL.GetValue("LightBackground", 0xffffff));
                 _lxh = Convert.ToUInt32(keyDnL.GetValue("LightXhair", 0));
+                keyDnL.Close();
             }
             // The fields are set directly, so the setters' OLE caching is bypassed; the caches
             // were already filled above.

@@ -61,6 +61,25 @@ namespace GarbeRel.Tests
         }
 
         [Fact]
+        public void CnFont_PreselectsShapeFontsWhateverTheirCaseOrPath_ElseAListedDefault()
+        {
+            using (RegistryKey fonts = Registry.LocalMachine.CreateSubKey(TrueTypeKey))
+                fonts.DeleteValue("ISOCPEUR (TrueType)");
+            Host.OpenDrawing("STYLE;Cn_BLOCS_ELE;gothic.shx;", "STYLE;Cn_Tableau;romans.shx;", @"STYLE;Cn_Cotation;C:\Autodesk\Fonts\txt.shx;");
+
+            Ui.Run(() => Application.ShowModalDialog(new CnFonts()), dialog =>
+            {
+                Assert.Equal("Isocpeur.shx", dialog.Find<ComboBox>("cbxCn_BLOCS_ELE").SelectedItem);
+                Assert.Equal("Romans.shx", dialog.Find<ComboBox>("cbxCn_Tableau").SelectedItem);
+                Assert.Equal("Txt.shx", dialog.Find<ComboBox>("cbxCn_Cotation").SelectedItem);
+                dialog.Press("OK");
+            });
+
+            Assert.EndsWith("isocpeur.shx", Host.Style("Cn_BLOCS_ELE").FileName);
+            Assert.EndsWith("romans.shx", Host.Style("Cn_Tableau").FileName);
+        }
+
+        [Fact]
         public void CnFont_WithoutTheTemplate_AlertsAndStillOpens()
         {
             string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Support", "Styles_Texte_LanlaVan.dwg");

@@ -78,6 +78,7 @@ namespace GarbeRel.Tests
                     dialog.Press("Open");
                 });
                 Assert.Equal(chosen, (string)files.QNewTemplateFile);
+                Assert.False(settings.Visible);
 
                 Ui.Run(() => settings.Call("CnQnew"), dialog => dialog.Press("Cancel"));
                 Assert.Equal(chosen, (string)files.QNewTemplateFile);
