@@ -118,7 +118,7 @@ namespace GarbeRel
             // Il faut appeler l'édition plutôt par la commande sinon il y a un bug de désynchronisation
             // entre les facteurs d'échelle d'affichage et du nom de style de cote sélectionné subsidiairement
 
-            Autodesk.AutoCAD.ApplicationServices.Core.Application.Invoke(new ResultBuffer(new TypedValue(5005, "c:SclEdit")));
+            Autodesk.AutoCAD.ApplicationServices.Core.Application.Invoke(new ResultBuffer(new TypedValue((int)LispDataType.Text, "c:SclEdit")));
         }
 
         private void btnQnew_Click(object sender, EventArgs e)
@@ -128,7 +128,7 @@ namespace GarbeRel
 
         private void btnPathes_Click(object sender, EventArgs e)
         {
-            Autodesk.AutoCAD.ApplicationServices.Core.Application.Invoke(new ResultBuffer(new TypedValue(5005, "c:CnPathes")));
+            Autodesk.AutoCAD.ApplicationServices.Core.Application.Invoke(new ResultBuffer(new TypedValue((int)LispDataType.Text, "c:CnPathes")));
         }
 
         #endregion
