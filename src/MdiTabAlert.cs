@@ -59,7 +59,7 @@ namespace GarbeRel
 		{
 			this.linkLabel = new LinkLabel();
 			this.btnOk = new Button();
-			base.SuspendLayout();
+			this.SuspendLayout();
 
 			// linkLabel
 			this.linkLabel.AutoSize = true;
@@ -82,21 +82,21 @@ namespace GarbeRel
 			this.btnOk.Click += new EventHandler(this.btnOk_Click);
 
 			// MdiTabAlert
-			base.AcceptButton = btnOk;
-			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
-			base.AutoScaleMode = AutoScaleMode.Font;
+			this.AcceptButton = btnOk;
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+			this.AutoScaleMode = AutoScaleMode.Font;
 			ClientSize = new Size(371, 112);
-			base.Controls.Add(btnOk);
-			base.Controls.Add(linkLabel);
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.MaximizeBox = false;
-			base.MinimizeBox = false;
-			base.Name = "MdiTabAlert";
-			base.ShowIcon = false;
-			base.StartPosition = FormStartPosition.CenterParent;
-			base.Text = "Message LanlaVan";
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			this.Controls.Add(btnOk);
+			this.Controls.Add(linkLabel);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "MdiTabAlert";
+			this.ShowIcon = false;
+			this.StartPosition = FormStartPosition.CenterParent;
+			this.Text = "Message LanlaVan";
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 	}
 }
