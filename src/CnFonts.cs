@@ -214,19 +214,19 @@ namespace GarbeRel
 
             // Get all the True Type fonts for every user on this machine
             rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts");
-            foreach (string fileName in rk.GetValueNames())
+            foreach (string valueName in rk.GetValueNames())
             {
                 // Skip any font that is not a TrueType font
-                if (!fileName.EndsWith(" (TrueType)"))
+                if (!valueName.EndsWith(" (TrueType)"))
                     continue;
 
                 // 11 is the length of " (TrueType)", so "Arial Narrow (TrueType)" becomes "Arial
                 // Narrow".
-                var fontKey = fileName.Substring(0, fileName.Length - 11).ToTitle();
+                var fontKey = valueName.Substring(0, valueName.Length - 11).ToTitle();
                 // The ".shx" suffix is added here only for the lookup, so that a TrueType family
                 // is skipped when a shape font has the same name.
                 if (!fonts.ContainsKey(fontKey + ".shx"))// we add shx to avoid conflict (ISOCPEUR or Arial Narrow for instance)
-                    fonts.Add(fontKey, string.Format("{0}\\{1}", sPath, rk.GetValue(fileName)));
+                    fonts.Add(fontKey, string.Format("{0}\\{1}", sPath, rk.GetValue(valueName)));
             }
             rk.Close();
 
